@@ -100,7 +100,7 @@ static class Program
 		return found;
 	}
 
-	static string V(Vector3 v) { return $"({v.x:F2}, {v.y:F2}, {v.z:F2})"; }
+	static string V(Vector3 v) { return $"({v.x:0.###}, {v.y:0.###}, {v.z:0.###})"; }
 
 	static void Show(string name)
 	{

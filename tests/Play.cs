@@ -44,6 +44,12 @@ static class Play
 		return new[] { 1, 2, 3 }.Select(i => float.Parse(m.Groups[i].Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
 	}
 
+	// Whether two turns agree within a degree, each angle taken round the circle.
+	public static bool SameTurn(float[] turn, params float[] expected)
+	{
+		return turn.Zip(expected, (a, b) => Math.Abs((a - b + 540) % 360 - 180) < 1).All(near => near);
+	}
+
 	// The last status line.
 	public static string Status(string output)
 	{
