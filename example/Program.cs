@@ -29,10 +29,11 @@ static class Program
 
 	static void Run(string[] w)
 	{
+		string rest = string.Join(" ", w.Skip(1));
 		switch (w[0])
 		{
 			case "click":
-				GameObject target = Find(w[1]);
+				GameObject target = Find(rest);
 				if (target != null) Engine.Frame(() => { target.SendMessage("OnMouseDown"); target.SendMessage("OnMouseUp"); });
 				break;
 			case "mouse":
@@ -55,10 +56,10 @@ static class Program
 				Touches(new Touch { position = to, phase = TouchPhase.Ended });
 				break;
 			case "pinch":
-				// Two fingers 200 pixels apart move D pixels further apart.
-				float d = F(w[1]);
-				Touches(new Touch { position = new Vector2(540 - d / 2, 360), deltaPosition = new Vector2(-d / 2, 0), phase = TouchPhase.Moved },
-					new Touch { position = new Vector2(740 + d / 2, 360), deltaPosition = new Vector2(d / 2, 0), phase = TouchPhase.Moved });
+				// Two fingers move D pixels further apart, from at least 200 pixels apart.
+				float d = F(w[1]), apart = 200 + Math.Abs(d);
+				Touches(new Touch { position = new Vector2(640 - (apart + d) / 2, 360), deltaPosition = new Vector2(-d / 2, 0), phase = TouchPhase.Moved },
+					new Touch { position = new Vector2(640 + (apart + d) / 2, 360), deltaPosition = new Vector2(d / 2, 0), phase = TouchPhase.Moved });
 				break;
 			case "key":
 				Input.key = Enum.Parse<KeyCode>(w[1]);
@@ -69,7 +70,7 @@ static class Program
 				for (int i = (int)Math.Round(F(w[1]) * 60); i > 0 && !Application.quitting; i--) Engine.Frame(null);
 				break;
 			case "show":
-				Show(w[1]);
+				Show(rest);
 				break;
 			case "pref":
 				if (w.Length > 2 && int.TryParse(w[2], out int number)) PlayerPrefs.SetInt(w[1], number);

@@ -102,6 +102,7 @@ public class inGameMenuButton : MonoBehaviour {
 			// first one count.
 			if (Input.GetKey(KeyCode.Escape)){
 				GameLoop.gameState = "GAMEPAUSED";
+				Slot.slotPrevTime = Time.timeSinceLevelLoad - Slot.slotPrevTime;
 			}
 			if (igmb.transform.position.z == 0){
 				igmb.transform.position = new Vector3(igmb.transform.position.x,igmb.transform.position.y,30);
