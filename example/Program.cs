@@ -76,7 +76,7 @@ static class Program
 				if (w.Length > 2 && int.TryParse(w[2], out int number)) PlayerPrefs.SetInt(w[1], number);
 				else if (w.Length > 2) PlayerPrefs.SetString(w[1], w[2]);
 				else if (!PlayerPrefs.HasKey(w[1])) Console.WriteLine(w[1] + " is not set");
-				else Console.WriteLine(w[1] + "=" + (PlayerPrefs.GetString(w[1]) == "" ? PlayerPrefs.GetInt(w[1]).ToString() : PlayerPrefs.GetString(w[1])));
+				else Console.WriteLine(w[1] + "=" + PlayerPrefs.prefs[w[1]]);
 				break;
 			default:
 				Console.WriteLine("unknown command " + w[0]);

@@ -103,13 +103,14 @@ public class GameTests
 		Assert.True(Play.SameTurn(Play.Vector(turns[1], "turn"), 350, 135, 100));
 		Assert.True(Play.SameTurn(Play.Vector(turns[2], "turn"), 10, 45, 280));
 
+		// Right; too short across and down; down; then up, left and a tap on LeftArrow.
 		output = Play.Run(Game("swipe 1100 650 1200 650", "wait 3", "show MainObject", "swipe 1100 650 1120 650", "swipe 1200 650 1200 600",
-			"wait 3", "show MainObject", "swipe 1200 650 1200 550", "swipe 1200 550 1200 650", "tap 391 360", "wait 3", "show MainObject",
-			"pinch 1000", "show Main Camera", "pinch -1000", "show Main Camera"));
+			"swipe 1200 650 1200 550", "wait 3", "show MainObject", "swipe 1200 550 1200 650", "swipe 1200 650 1100 650", "tap 391 360", "wait 3",
+			"show MainObject", "pinch 1000", "show Main Camera", "pinch -1000", "show Main Camera"));
 		turns = output.Split('\n').Where(l => l.StartsWith("MainObject ")).ToArray();
 		Assert.True(Play.SameTurn(Play.Vector(turns[0], "turn"), 10, 315, 350));
-		Assert.True(Play.SameTurn(Play.Vector(turns[1], "turn"), 10, 315, 350));
-		Assert.True(Play.SameTurn(Play.Vector(turns[2], "turn"), 10, 45, 10));
+		Assert.True(Play.SameTurn(Play.Vector(turns[1], "turn"), 10, 315, 260));
+		Assert.True(Play.SameTurn(Play.Vector(turns[2], "turn"), 350, 135, 10));
 		string[] camera = output.Split('\n').Where(l => l.StartsWith("Main Camera ")).ToArray();
 		Assert.Contains("place=(0, 0, -8)", camera[0]);
 		Assert.Contains("place=(0, 0, -16.98)", camera[1]);

@@ -51,6 +51,8 @@ public class MenuTests
 		Assert.Contains("font=JapaneseFont material=JapaneseFontMaterial", help);
 		Assert.Contains("text=\"コンティニュー\" font=JapaneseFont", Play.Shown(output, "Continue"));
 		Assert.True(Play.SameTurn(Play.Vector(Play.Shown(output, "MainObject"), "turn"), 70, 180, 135));
+		Assert.Contains("scale=(-0.084, 0.11, 0) text=\"Elige", Play.Shown(Play.Run("click Flag_ES", "wait 0.1", "click Normal", "wait 0.1", "show HelpText"), "HelpText"));
+		Assert.Contains("scale=(-0.08, 0.11, 0) text=\"Válasszon", Play.Shown(Play.Run("click Flag_HU", "wait 0.1", "click Normal", "wait 0.1", "show HelpText"), "HelpText"));
 
 		output = Play.Run("click Flag_UKUS", "wait 0.1", "click Easy", "wait 0.1", "mouse 827 173", "wait 3", "show MainObject", "click Continue", "wait 0.1");
 		Assert.True(Play.SameTurn(Play.Vector(Play.Shown(output, "MainObject"), "turn"), 70, 180, 315));

@@ -45,8 +45,8 @@ namespace UnityEngine
 			}
 			input?.Invoke();
 			List<MonoBehaviour> running = Scripts().Where(b => b.started).ToList();
-			foreach (MonoBehaviour b in running.Where(b => b.enabled && !b.doomed).ToList()) Call(b, "Update");
-			foreach (MonoBehaviour b in running.Where(b => b.enabled && !b.doomed).ToList()) Call(b, "FixedUpdate");
+			foreach (MonoBehaviour b in running.Where(b => b.enabled && !b.doomed)) Call(b, "Update");
+			foreach (MonoBehaviour b in running.Where(b => b.enabled && !b.doomed)) Call(b, "FixedUpdate");
 			if (!focused)
 			{
 				focused = true;

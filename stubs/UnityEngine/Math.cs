@@ -38,8 +38,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a) { return From(-a.n); }
 
 		public static Vector3 operator *(Vector3 a, float d) { return From(a.n * d); }
-
-		public static Vector3 operator *(float d, Vector3 a) { return From(a.n * d); }
 	}
 
 	public struct Quaternion

@@ -30,7 +30,7 @@ namespace UnityEngine
 	// Kept in memory for the run.
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
+		internal static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
 
 		public static int GetInt(string key) { return prefs.TryGetValue(key, out object v) && v is int i ? i : 0; }
 		public static void SetInt(string key, int value) { prefs[key] = value; }
