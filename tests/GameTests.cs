@@ -82,10 +82,10 @@ public class GameTests
 	public void SlotsFillOnTheTimerAndSlideInAndWatchBringsOneAtOnce()
 	{
 		string output = Play.Run(Game("wait 6.4", "wait 0.2", "show " + slot.Value, "wait 3", "show " + slot.Value, "click Watch"));
-		string[] status = output.Split('\n').Where(l => l.StartsWith("scene=Game")).ToArray();
+		string[] status = Play.Lines(output, "scene=Game");
 		Assert.Contains("slots=0", status[^6]);
 		Assert.Contains("slots=1", status[^5]);
-		float[] start = Play.Vector(output.Split('\n').First(l => l.StartsWith(slot.Value + " ")), "place");
+		float[] start = Play.Vector(Play.Lines(output, slot.Value + " ")[0], "place");
 		float[] end = Play.Vector(Play.Shown(output, slot.Value), "place");
 		Assert.InRange(start[0], 15.2f, 15.34f);
 		Assert.InRange(end[0], 12.9f, 13.07f);
@@ -98,7 +98,7 @@ public class GameTests
 	{
 		string output = Play.Run(Game("click LeftArrow", "wait 3", "show MainObject", "click UpArrow", "wait 3", "show MainObject",
 			"click DownArrow", "click DownArrow", "click RightArrow", "wait 3", "show MainObject"));
-		string[] turns = output.Split('\n').Where(l => l.StartsWith("MainObject ")).ToArray();
+		string[] turns = Play.Lines(output, "MainObject ");
 		Assert.True(Play.SameTurn(Play.Vector(turns[0], "turn"), 350, 135, 10));
 		Assert.True(Play.SameTurn(Play.Vector(turns[1], "turn"), 350, 135, 100));
 		Assert.True(Play.SameTurn(Play.Vector(turns[2], "turn"), 10, 45, 280));
@@ -107,11 +107,11 @@ public class GameTests
 		output = Play.Run(Game("swipe 1100 650 1200 650", "wait 3", "show MainObject", "swipe 1100 650 1120 650", "swipe 1200 650 1200 600",
 			"swipe 1200 650 1200 550", "wait 3", "show MainObject", "swipe 1200 550 1200 650", "swipe 1200 650 1100 650", "tap 391 360", "wait 3",
 			"show MainObject", "pinch 1000", "show Main Camera", "pinch -1000", "show Main Camera"));
-		turns = output.Split('\n').Where(l => l.StartsWith("MainObject ")).ToArray();
+		turns = Play.Lines(output, "MainObject ");
 		Assert.True(Play.SameTurn(Play.Vector(turns[0], "turn"), 10, 315, 350));
 		Assert.True(Play.SameTurn(Play.Vector(turns[1], "turn"), 10, 315, 260));
 		Assert.True(Play.SameTurn(Play.Vector(turns[2], "turn"), 350, 135, 10));
-		string[] camera = output.Split('\n').Where(l => l.StartsWith("Main Camera ")).ToArray();
+		string[] camera = Play.Lines(output, "Main Camera ");
 		Assert.Contains("place=(0, 0, -8)", camera[0]);
 		Assert.Contains("place=(0, 0, -16.98)", camera[1]);
 	}
@@ -123,18 +123,17 @@ public class GameTests
 			"show In-GameMenuOptionsBackground", "click Music", "show Music", "show Soundtrack", "pref Music", "click Music", "show Music",
 			"show Soundtrack", "pref Music", "click Sounds", "show Sounds", "pref Sounds", "click Back", "click Quit", "click Cancel", "click Resume",
 			"wait 0.1", "show In-GameMenuBackground", "click Quit", "click inGameMenuButton", "click Quit", "click QuitQuit", "wait 0.1"));
-		string[] lines = output.Split('\n');
-		Assert.Contains("place=(0, 0, 0)", lines.First(l => l.StartsWith("In-GameMenuBackground ")));
+		Assert.Contains("place=(0, 0, 0)", Play.Lines(output, "In-GameMenuBackground ")[0]);
 		Assert.Contains("place=(0, 0, 0)", Play.Shown(output, "In-GameMenuOptionsBackground"));
-		Assert.Equal(new[] { "Music off", "Music on" }, lines.Where(l => l.StartsWith("Music ")).Select(l => l.Split('"')[1]));
-		Assert.Equal(new[] { "stopped", "playing" }, lines.Where(l => l.StartsWith("Soundtrack ")).Select(l => l.Split("sound=")[1]));
+		Assert.Equal(new[] { "Music off", "Music on" }, Play.Lines(output, "Music ").Select(l => l.Split('"')[1]));
+		Assert.Equal(new[] { "stopped", "playing" }, Play.Lines(output, "Soundtrack ").Select(l => l.Split("sound=")[1]));
 		Assert.Contains("Music=0\n", output);
 		Assert.Contains("Music=1\n", output);
 		Assert.Contains("text=\"Sounds off\"", Play.Shown(output, "Sounds"));
 		Assert.Contains("Sounds=0\n", output);
 		// Back, Quit, Cancel, Resume.
 		Assert.Equal(new[] { "GAMEPAUSED menu=MAIN", "GAMEPAUSED menu=QUIT", "GAMEPAUSED menu=MAIN", "GAMEPLAY menu=MAIN" },
-			lines.SkipWhile(l => !l.StartsWith("Sounds=")).Skip(2).Take(4).Select(l => l.Split("state=")[1].Split(" level")[0]));
+			output.Split('\n').SkipWhile(l => !l.StartsWith("Sounds=")).Skip(2).Take(4).Select(l => l.Split("state=")[1].Split(" level")[0]));
 		Assert.Contains("place=(0, 0, 30)", Play.Shown(output, "In-GameMenuBackground"));
 		Assert.EndsWith("load MainMenu\nad show banner top\nscene=MainMenu\n", output);
 	}
@@ -145,7 +144,7 @@ public class GameTests
 		foreach (string pause in new[] { "click inGameMenuButton", "key Escape" })
 		{
 			string output = Play.Run(Game("wait 7", pause, "wait 10", "click Resume", "wait 5", "wait 1.5"));
-			string[] status = output.Split('\n').Where(l => l.StartsWith("scene=Game")).ToArray();
+			string[] status = Play.Lines(output, "scene=Game");
 			Assert.Contains("state=GAMEPAUSED", status[^5]);
 			Assert.Contains("slots=1", status[^2]);
 			Assert.Contains("slots=2", status[^1]);
@@ -186,7 +185,7 @@ public class GameTests
 		string cube = Triple();
 		string output = Play.Run(Game(new[] { "click " + cube + "#1", "click " + cube + "#2", "click " + cube + "#3" }.Concat(fill)
 			.Concat(new[] { "wait 0.1", "show Failed", "click TryAgain" }).Concat(fill).Concat(new[] { "click FailedQuit", "wait 0.1" }).ToArray()));
-		string[] status = output.Split('\n').Where(l => l.StartsWith("scene=Game")).ToArray();
+		string[] status = Play.Lines(output, "scene=Game");
 		Assert.Contains("ad show interstitial\nscene=Game state=GAMEPAUSED menu=FAILED level=0 score=100 table=24 slots=0", output);
 		Assert.Contains("slots=10", status[13]);
 		Assert.Contains("place=(0, 0, 0)", Play.Shown(output, "Failed"));

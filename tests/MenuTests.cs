@@ -84,9 +84,8 @@ public class MenuTests
 	{
 		string output = Play.Run("click Flag_UKUS", "wait 0.1", "wait 0.5", "show PulseMoreGames", "wait 1", "show PulseMoreGames",
 			"click PulseMoreGames", "click QuitButton", "show QuitButton");
-		foreach (string shown in output.Split('\n'))
-			if (shown.StartsWith("PulseMoreGames "))
-				Assert.InRange(Play.Vector(shown, "scale")[0], 1.89f, 2.01f);
+		foreach (string shown in Play.Lines(output, "PulseMoreGames "))
+			Assert.InRange(Play.Vector(shown, "scale")[0], 1.89f, 2.01f);
 		Assert.Contains("open market://search?q=", output);
 		Assert.EndsWith("quit\nscene=MainMenu\n", output);
 	}

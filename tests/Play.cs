@@ -31,10 +31,16 @@ static class Play
 		return new[] { "click " + flag, "wait 0.1", "click " + difficulty, "wait 0.1", "click Continue", "wait 0.1", "click " + level, "wait 0.1" };
 	}
 
+	// The lines that begin with the prefix, in order.
+	public static string[] Lines(string output, string prefix)
+	{
+		return output.Split('\n').Where(l => l.StartsWith(prefix)).ToArray();
+	}
+
 	// The last line that `show NAME` printed.
 	public static string Shown(string output, string name)
 	{
-		return output.Split('\n').Last(l => l.StartsWith(name + " "));
+		return Lines(output, name + " ").Last();
 	}
 
 	// A vector that `show` printed, such as turn=(x, y, z).
@@ -53,6 +59,6 @@ static class Play
 	// The last status line.
 	public static string Status(string output)
 	{
-		return output.Split('\n').Last(l => l.StartsWith("scene="));
+		return Lines(output, "scene=").Last();
 	}
 }
