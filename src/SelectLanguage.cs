@@ -64,8 +64,8 @@ public class SelectLanguage : MonoBehaviour {
 	public AudioSource msc;
 
     void Awake(){
-        // 0 is SleepTimeout.NeverSleep, so the screen stays awake.
-        Screen.sleepTimeout = 0;
+        // -1 is SleepTimeout.NeverSleep, so the screen stays awake.
+        Screen.sleepTimeout = -1;
     }
 
 	// Use this for initialization

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class TouchInput : MonoBehaviour {
 
-	void FixedUpdate () {
+	void Update () {
 	
 	RaycastHit hit;
 	foreach (Touch touch in Input.touches) {

@@ -88,9 +88,9 @@ public class inGameMenuButton : MonoBehaviour {
 			case "LASTLEVELDONE":
 				if (succ.transform.position.z == 30){
 					igmb.transform.position = new Vector3(igmb.transform.position.x,igmb.transform.position.y,30);
-					igmo.transform.position = new Vector3(igmo.transform.position.x,igmb.transform.position.y,30);
-					igmq.transform.position = new Vector3(igmq.transform.position.x,igmb.transform.position.y,30);
-					succ.transform.position = new Vector3(succ.transform.position.x,igmb.transform.position.y,30);
+					igmo.transform.position = new Vector3(igmo.transform.position.x,igmo.transform.position.y,30);
+					igmq.transform.position = new Vector3(igmq.transform.position.x,igmq.transform.position.y,30);
+					succ.transform.position = new Vector3(succ.transform.position.x,succ.transform.position.y,30);
 					llev.transform.position = new Vector3(llev.transform.position.x,llev.transform.position.y,0);
 				}
 				break;

@@ -16,8 +16,8 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public float time { get; private set; }
 		public void Play() { isPlaying = true; }
-		// Runs the particles forward, then pauses them.
-		public void Simulate(float t) { time += t; isPlaying = false; }
+		// Runs the particles forward, from the start unless told not to restart, then pauses them.
+		public void Simulate(float t, bool withChildren = true, bool restart = true) { time = (restart ? 0 : time) + t; isPlaying = false; }
 	}
 
 	public class Font : Object { }
