@@ -6,7 +6,7 @@ public class OnClick : MonoBehaviour
     /// <summary>
     /// Flag object names map to the language indexes used by HelpLoop's text table.
     /// </summary>
-    private static readonly Dictionary<string, int> _stringToEnumDictionary = new Dictionary<string, int>
+    private static readonly Dictionary<string, int> languageOfFlag = new Dictionary<string, int>
         {
             {"Flag_UKUS", 0},
             {"Flag_JP", 1},
@@ -19,13 +19,12 @@ public class OnClick : MonoBehaviour
 
     private void OnMouseUp()
     {
-        int _language;
+        int language;
 
-        string objectName = this.gameObject.name;
         // An unknown object name saves nothing but still returns to the main menu.
-        if (_stringToEnumDictionary.TryGetValue(objectName, out _language))
+        if (languageOfFlag.TryGetValue(gameObject.name, out language))
         {
-            switch (_language)
+            switch (language)
             {
                 case 0:
                     PlayerPrefs.SetInt("Language", 0);
@@ -64,8 +63,7 @@ public class SelectLanguage : MonoBehaviour {
 	public AudioSource msc;
 
     void Awake(){
-        // -1 is SleepTimeout.NeverSleep, so the screen stays awake.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
 	// Use this for initialization

@@ -19,6 +19,11 @@ namespace UnityEngine
 		public static int sleepTimeout { get; set; }
 	}
 
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
+	}
+
 	public static class Random
 	{
 		static readonly System.Random random = new System.Random(1);
