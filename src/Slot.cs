@@ -50,14 +50,12 @@ public class Slot : MonoBehaviour
                     {
                         // Row i is placed 1.8 units lower than row i-1, starting at y 6, outside
                         // the final x so it can slide in.
-                        var tempObj = Instantiate(GameObject.Find(nextCubeInSlot()), new Vector3((Camera.main.aspect / 1.3333f) * 11.5f, 6f - (1.8f * i), -12), Quaternion.Euler(0, 75, 0));
-                        slots[i] = tempObj;
+                        slots[i] = Instantiate(GameObject.Find(nextCubeInSlot()), new Vector3((Camera.main.aspect / 1.3333f) * 11.5f, 6f - (1.8f * i), -12), Quaternion.Euler(0, 75, 0));
                         slots[i].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
                     }
                     else
                     {
-                        var tempObj = Instantiate(GameObject.Find(nextCubeInSlot()), new Vector3((Camera.main.aspect / 1.3333f) * -11.5f, 6f - (1.8f * (i - 5)), -12), Quaternion.Euler(0, 15, 0));
-                        slots[i] = tempObj;
+                        slots[i] = Instantiate(GameObject.Find(nextCubeInSlot()), new Vector3((Camera.main.aspect / 1.3333f) * -11.5f, 6f - (1.8f * (i - 5)), -12), Quaternion.Euler(0, 15, 0));
                         slots[i].transform.localScale = new Vector3(0.8f, 0.8f, 0.8f);
                     }
                 }
@@ -75,10 +73,9 @@ public class Slot : MonoBehaviour
                 if (slots[i] != null)
                 {
                     GameObject objSlot = slots[i];
-                    Vector3 posCubeLeft = objSlot.transform.position;
                     // New cubes slide inward until they pass the 9.8 mark scaled by aspect; z is
                     // pinned to -12 so the rotated Translate cannot drift in depth.
-                    if (posCubeLeft.x > Camera.main.aspect / 1.3333 * 9.8)
+                    if (objSlot.transform.position.x > Camera.main.aspect / 1.3333 * 9.8)
                     {
                         objSlot.transform.Translate(-Vector3.forward * Time.deltaTime);
                         objSlot.transform.position = new Vector3(objSlot.transform.position.x, objSlot.transform.position.y, -12);
@@ -90,8 +87,7 @@ public class Slot : MonoBehaviour
                 if (slots[i] != null)
                 {
                     GameObject objSlot = slots[i];
-                    Vector3 posCubeRight = objSlot.transform.position;
-                    if (posCubeRight.x < Camera.main.aspect / 1.3333 * -9.8)
+                    if (objSlot.transform.position.x < Camera.main.aspect / 1.3333 * -9.8)
                     {
                         objSlot.transform.Translate(Time.deltaTime, 0, 0);
                         objSlot.transform.position = new Vector3(objSlot.transform.position.x, objSlot.transform.position.y, -12);
@@ -122,10 +118,9 @@ public class Slot : MonoBehaviour
         {
             if (slots[i] != null)
             {
-                GameObject curObj = slots[i];
                 // Matches by instance id, so an identical copy that is not in a slot is not
                 // counted.
-                if (curObj.gameObject.GetInstanceID() == obj.gameObject.GetInstanceID())
+                if (slots[i].GetInstanceID() == obj.GetInstanceID())
                 {
                     return true;
                 }
@@ -138,12 +133,10 @@ public class Slot : MonoBehaviour
     {
         if (GameLoop.gameState == "GAMEPLAY")
         {
-            GameObject mainObj = mainObject;
-            int len = mainObj.transform.childCount;
-            string strCube = "";
+            int len = mainObject.transform.childCount;
             // Range(1, len) - 1 yields 0 to len-2, so the last child is never picked; with fewer
             // than two children Unity returns 1 and the index becomes 0.
-            strCube = mainObj.transform.GetChild(UnityEngine.Random.Range(0 + 1, len) - 1).gameObject.transform.name;
+            string strCube = mainObject.transform.GetChild(UnityEngine.Random.Range(0 + 1, len) - 1).name;
             // Drops the last seven characters of the child's name to get the template cube's name
             // under AllCubes.
             strCube = strCube.Substring(0, strCube.Length - 7);
@@ -166,9 +159,7 @@ public class Slot : MonoBehaviour
                 if (GameLoop.score >= 20)
                 {
                     GameLoop.score -= 20;
-                    var tempObj = Instantiate(m20, new Vector3(obj.transform.position.x, obj.transform.position.y, obj.transform.position.z + 1f), Quaternion.identity);
-                    ParticleSystem tempPS = tempObj.GetComponent<ParticleSystem>();
-                    tempPS.Play();
+                    Instantiate(m20, new Vector3(obj.transform.position.x, obj.transform.position.y, obj.transform.position.z + 1f), Quaternion.identity).GetComponent<ParticleSystem>().Play();
                 }
             }
         }
