@@ -35,7 +35,7 @@ public class SelectCube : MonoBehaviour {
 			case 1:
 				// Cubes match by GameObject name; the instance ID check stops the same cube
 				// counting twice.
-				if (GameLoop.selectedTile1.name == gameObject.transform.gameObject.name) {
+				if (GameLoop.selectedTile1.name == gameObject.name) {
 					if (GameLoop.selectedTile1.GetInstanceID () != gameObject.GetInstanceID ()) {
 						GameLoop.selectedTile2 = gameObject;
 						GameLoop.selectedTile2.AddComponent<PulseCube> ();
@@ -72,43 +72,29 @@ public class SelectCube : MonoBehaviour {
 							GameLoop.cubeSelectSound.Play ();
 							GameLoop.cubeRemoveSound.Play ();
 						}
-							Transform go1;
-							Transform go2;
-							Transform go3;
-							Transform go4;
-							ParticleSystem xm1;
-							ParticleSystem xm2;
-							ParticleSystem xm3;
-							ParticleSystem xm4;
+							Transform explosion1;
+							Transform explosion2;
+							Transform explosion3;
 							// Each removed cube scores 100 if on the table, or costs 10 if it came
 							// from a slot, but never takes the score below zero.
 							if (!Slot.isCubeInTheSlot (gameObject)) {
 								GameLoop.numOfCubesOnTable--;
 								GameLoop.score += 100;
-								go4 = Instantiate (scoreExplosion, new Vector3 (-3, 5.7f, 0.5f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								Instantiate (scoreExplosion, new Vector3 (-3, 5.7f, 0.5f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							} else if (GameLoop.score >= 10) {
 								GameLoop.score -= 10;
-								go4 = Instantiate (scoreExplosion, new Vector3 (-3.3f, 5.7f, 0.5f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								Instantiate (scoreExplosion, new Vector3 (-3.3f, 5.7f, 0.5f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							}
 							// Cubes with x inside -9 to 9 get the +100 effect pushed 5 forward in
 							// z; others get the -10 effect 1 forward.
 							if (transform.position.x > -9 && transform.position.x < 9) {
-								go1 = Instantiate (cubeExplosion, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity) as Transform;
-								go4 = Instantiate (p100, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 5f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion1 = Instantiate (cubeExplosion, new Vector3 (transform.position.x, transform.position.y, transform.position.z), Quaternion.identity);
+								Instantiate (p100, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 5f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							} else {
-								go1 = Instantiate (cubeExplosion, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 1f), Quaternion.identity) as Transform;
-								go4 = Instantiate (m10, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 1f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion1 = Instantiate (cubeExplosion, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 1f), Quaternion.identity);
+								Instantiate (m10, new Vector3 (transform.position.x, transform.position.y, transform.position.z + 1f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							}
-							xm1 = go1.GetComponent<ParticleSystem> ();
-							xm1.Play ();
+							explosion1.GetComponent<ParticleSystem> ().Play ();
 							// Destroy is deferred to the end of the frame, so the selected tiles
 							// can still be read below after being destroyed.
 							Destroy (gameObject);
@@ -119,18 +105,13 @@ public class SelectCube : MonoBehaviour {
 								GameLoop.score -= 10;
 							}
 							if (GameLoop.selectedTile1.transform.position.x > -9 && GameLoop.selectedTile1.transform.position.x < 9) {
-								go2 = Instantiate (cubeExplosion, GameLoop.selectedTile1.transform.position, Quaternion.identity) as Transform;
-								go4 = Instantiate (p100, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 5f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion2 = Instantiate (cubeExplosion, GameLoop.selectedTile1.transform.position, Quaternion.identity);
+								Instantiate (p100, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 5f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							} else {
-								go2 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 1f), Quaternion.identity) as Transform;
-								go4 = Instantiate (m10, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 1f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion2 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 1f), Quaternion.identity);
+								Instantiate (m10, new Vector3 (GameLoop.selectedTile1.transform.position.x, GameLoop.selectedTile1.transform.position.y, GameLoop.selectedTile1.transform.position.z + 1f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							}
-							xm2 = go2.GetComponent<ParticleSystem> ();
-							xm2.Play ();
+							explosion2.GetComponent<ParticleSystem> ().Play ();
 							Destroy (GameLoop.selectedTile1);
 							if (!Slot.isCubeInTheSlot (GameLoop.selectedTile2)) {
 								GameLoop.numOfCubesOnTable--;
@@ -139,18 +120,13 @@ public class SelectCube : MonoBehaviour {
 								GameLoop.score -= 10;
 							}
 							if (GameLoop.selectedTile2.transform.position.x > -9 && GameLoop.selectedTile2.transform.position.x < 9) {
-								go3 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z), Quaternion.identity) as Transform;
-								go4 = Instantiate (p100, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 5f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion3 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z), Quaternion.identity);
+								Instantiate (p100, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 5f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							} else {
-								go3 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 1f), Quaternion.identity) as Transform;
-								go4 = Instantiate (m10, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 1f), Quaternion.identity) as Transform;
-								xm4 = go4.GetComponent<ParticleSystem> ();
-								xm4.Play ();
+								explosion3 = Instantiate (cubeExplosion, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 1f), Quaternion.identity);
+								Instantiate (m10, new Vector3 (GameLoop.selectedTile2.transform.position.x, GameLoop.selectedTile2.transform.position.y, GameLoop.selectedTile2.transform.position.z + 1f), Quaternion.identity).GetComponent<ParticleSystem> ().Play ();
 							}
-							xm3 = go3.GetComponent<ParticleSystem> ();
-							xm3.Play ();
+							explosion3.GetComponent<ParticleSystem> ().Play ();
 							Destroy (GameLoop.selectedTile2);
 							// Resets the count only after a full match; the picked references are
 							// left pointing at destroyed objects.
@@ -171,7 +147,7 @@ public class SelectCube : MonoBehaviour {
 					} else {
 						GameLoop.selectedTile2.transform.localScale = new Vector3 (1f, 1f, 1f);
 					}
-					GameLoop.selectedTile1 = transform.gameObject;
+					GameLoop.selectedTile1 = gameObject;
 					GameLoop.selectedTile1.AddComponent<PulseCube> ();
 					if (GameLoop.sounds) {
 						GameLoop.cubeSelectSound.Play ();
